@@ -63,13 +63,11 @@ public class police_status : MonoBehaviour
 		// The cop count only goes up here, so at most two cop1 cars spawn, one per frame.
 		if (cop1c < 2)
 		{
-			Gobj = null;
 			Gobj = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(cop1, transform.position + new Vector3(0, 0, UnityEngine.Random.Range(-25, -15)), cop1.transform.rotation);
 			// The integer Range excludes its max, so cars land at x = -2, -1, 0 or 1.
 			int laneX = UnityEngine.Random.Range(-2, 2);
 			Vector3 copPos = Gobj.transform.position;
-			float copX = laneX;
-			copPos.x = copX;
+			copPos.x = laneX;
 			Gobj.transform.position = copPos;
 			cop1c++;
 		}
@@ -84,23 +82,19 @@ public class police_status : MonoBehaviour
 		star2.color = starColor;
 		if (cop1c < 1)
 		{
-			Gobj = null;
 			Gobj = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(cop1, transform.position + new Vector3(0, 0, UnityEngine.Random.Range(-25, -15)), cop1.transform.rotation);
 			int laneX = UnityEngine.Random.Range(-2, 2);
 			Vector3 copPos = Gobj.transform.position;
-			float copX = laneX;
-			copPos.x = copX;
+			copPos.x = laneX;
 			Gobj.transform.position = copPos;
 			cop1c++;
 		}
 		if (cop2c < 2)
 		{
-			Gobj2 = null;
 			Gobj2 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(cop2, transform.position + new Vector3(0, 0, UnityEngine.Random.Range(-25, -15)), cop2.transform.rotation);
 			int laneX2 = UnityEngine.Random.Range(-2, 2);
 			Vector3 copPos2 = Gobj2.transform.position;
-			float copX2 = laneX2;
-			copPos2.x = copX2;
+			copPos2.x = laneX2;
 			Gobj2.transform.position = copPos2;
 			cop2c++;
 		}
@@ -119,8 +113,7 @@ public class police_status : MonoBehaviour
 			auto_baricade.transform.position = transform.position + new Vector3(0, 0, 45);
 			int centerX = 0;
 			Vector3 baricadePos = auto_baricade.transform.position;
-			float baricadeX = centerX;
-			baricadePos.x = baricadeX;
+			baricadePos.x = centerX;
 			auto_baricade.transform.position = baricadePos;
 			((car_resp) GetComponent(typeof(car_resp))).enabled = false;
 			baric = 0;
@@ -135,8 +128,7 @@ public class police_status : MonoBehaviour
 			baric = UnityEngine.Random.Range(30 / level, 70 / level);
 			int hiddenY = 111;
 			Vector3 hiddenPos = auto_baricade.transform.position;
-			float baricadeY = hiddenY;
-			hiddenPos.y = baricadeY;
+			hiddenPos.y = hiddenY;
 			auto_baricade.transform.position = hiddenPos;
 			((auto_baricade1) auto_baricade.GetComponent(typeof(auto_baricade1))).refresh = 0;
 		}
@@ -176,8 +168,7 @@ public class police_status : MonoBehaviour
 			shipic = UnityEngine.Random.Range(30 / level, 70 / level);
 			int hiddenY = 111;
 			Vector3 hiddenPos = shipi.transform.position;
-			float shipiY = hiddenY;
-			hiddenPos.y = shipiY;
+			hiddenPos.y = hiddenY;
 			shipi.transform.position = hiddenPos;
 			((shipi1) shipi.GetComponent(typeof(shipi1))).enabled = false;
 		}
