@@ -115,14 +115,14 @@ public class police_status : MonoBehaviour
 			Vector3 baricadePos = auto_baricade.transform.position;
 			baricadePos.x = centerX;
 			auto_baricade.transform.position = baricadePos;
-			((car_resp) GetComponent(typeof(car_resp))).enabled = false;
+			GetComponent<car_resp>().enabled = false;
 			baric = 0;
 		}
 		// The roadblock resets only after the driver is 13 units past it while the timer is 0;
 		// then it is raised to y = 111.
 		if (!(transform.position.z <= auto_baricade.transform.position.z + 13) && baric == 0)
 		{
-			((car_resp) GetComponent(typeof(car_resp))).enabled = true;
+			GetComponent<car_resp>().enabled = true;
 			// Integer division: at level 2 the next gap is 15 to 34 whole seconds, and level 0
 			// would divide by zero.
 			baric = UnityEngine.Random.Range(30 / level, 70 / level);
@@ -130,7 +130,7 @@ public class police_status : MonoBehaviour
 			Vector3 hiddenPos = auto_baricade.transform.position;
 			hiddenPos.y = hiddenY;
 			auto_baricade.transform.position = hiddenPos;
-			((auto_baricade1) auto_baricade.GetComponent(typeof(auto_baricade1))).refresh = 0;
+			auto_baricade.GetComponent<auto_baricade1>().refresh = 0;
 		}
 	}
 
@@ -158,19 +158,19 @@ public class police_status : MonoBehaviour
 				leftPos.x = minX;
 				shipi.transform.position = leftPos;
 			}
-			((shipi1) shipi.GetComponent(typeof(shipi1))).enabled = false;
-			((car_resp) GetComponent(typeof(car_resp))).enabled = false;
+			shipi.GetComponent<shipi1>().enabled = false;
+			GetComponent<car_resp>().enabled = false;
 			shipic = 0;
 		}
 		if (!(transform.position.z <= shipi.transform.position.z + 13) && shipic == 0)
 		{
-			((car_resp) GetComponent(typeof(car_resp))).enabled = true;
+			GetComponent<car_resp>().enabled = true;
 			shipic = UnityEngine.Random.Range(30 / level, 70 / level);
 			int hiddenY = 111;
 			Vector3 hiddenPos = shipi.transform.position;
 			hiddenPos.y = hiddenY;
 			shipi.transform.position = hiddenPos;
-			((shipi1) shipi.GetComponent(typeof(shipi1))).enabled = false;
+			shipi.GetComponent<shipi1>().enabled = false;
 		}
 	}
 

@@ -67,12 +67,7 @@ namespace UnityEngine
 
 		public T GetComponent<T>() where T : Component
 		{
-			return (T)GetComponent(typeof(T));
-		}
-
-		public Component GetComponent(Type type)
-		{
-			return components.Find(type.IsInstanceOfType);
+			return (T)components.Find(c => c is T);
 		}
 	}
 
@@ -81,9 +76,9 @@ namespace UnityEngine
 		public GameObject gameObject;
 		public Transform transform { get { return gameObject.transform; } }
 
-		public Component GetComponent(Type type)
+		public T GetComponent<T>() where T : Component
 		{
-			return gameObject.GetComponent(type);
+			return gameObject.GetComponent<T>();
 		}
 	}
 
